@@ -3,6 +3,11 @@ using UnityEngine;
 
 public partial class MapGeneration : MonoBehaviour
 {
+    public Transform[] cactus;
+    public Transform player;
+    public Movements playerMovements;
+    private float speed;
+
     // Start is called before the first frame update
     void Start()
     {

@@ -2,6 +2,9 @@ using UnityEngine;
 
 public partial class MapMovements : MonoBehaviour
 {
+    public Transform player;
+    private float initX;
+
     // Start is called before the first frame update
     void Start()
     {

@@ -3,6 +3,15 @@ using UnityEngine;
 
 public partial class Movements : MonoBehaviour
 {
+    public float speed;
+    private float increment;
+    private float jumpForce;
+    public Rigidbody rb;
+    public Transform player;
+    public Transform cam;
+    public BoxCollider terrainCollider;
+    private float preY;
+
     public Movements()
     {
         speed = 2f;
