@@ -56,8 +56,8 @@ public partial class Movements : MonoBehaviour
         player.position = new Vector3(player.transform.position.x + speed * time, player.transform.position.y, player.position.z);
         cam.position = new Vector3(player.transform.position.x, cam.position.y, cam.position.z);
 
-        // An all-zero quaternion is assigned each frame to cancel rotation from collisions.
-        player.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        // The identity quaternion is assigned each frame to cancel rotation from collisions.
+        player.rotation = new Quaternion(0f, 0f, 0f, 1f);
 
         // Speed rises per frame, not per second, so acceleration depends on frame rate.
         speed += increment;

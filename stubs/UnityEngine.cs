@@ -18,12 +18,7 @@ namespace UnityEngine
         public static Vector3 operator *(Vector3 v, float d) => new Vector3(v.x * d, v.y * d, v.z * d);
     }
 
-    public struct Quaternion
-    {
-        public Quaternion(float x, float y, float z, float w)
-        {
-        }
-    }
+    public record struct Quaternion(float x, float y, float z, float w);
 
     public class Component
     {

@@ -25,6 +25,7 @@ public class GameTests
         Assert.Equal(speed / 60f, run.player.position.x, 5);
         Assert.Equal(speed + 0.00056f, run.speed, 5);
         Assert.Equal(run.player.position.x, run.cam.position.x);
+        Assert.Equal(1f, run.player.rotation.w);
         Assert.Equal(run.player.position.x + 5f, host.background.transform.position.x, 5);
     }
 
