@@ -53,8 +53,8 @@ public partial class Movements : MonoBehaviour
         }
 
         // Forward motion is set directly, not by physics, so speed is units per second.
-        player.position = new Vector3(player.transform.position.x + speed * time, player.transform.position.y, player.position.z);
-        cam.position = new Vector3(player.transform.position.x, cam.position.y, cam.position.z);
+        player.position = new Vector3(player.position.x + speed * time, player.position.y, player.position.z);
+        cam.position = new Vector3(player.position.x, cam.position.y, cam.position.z);
 
         // The identity quaternion is assigned each frame to cancel rotation from collisions.
         player.rotation = new Quaternion(0f, 0f, 0f, 1f);

@@ -30,11 +30,6 @@ namespace UnityEngine
         public Vector3 position;
         public Vector3 localScale = new Vector3(1f, 1f, 1f);
         public Quaternion rotation;
-
-        public Transform()
-        {
-            transform = this;
-        }
     }
 
     public class MonoBehaviour : Component
