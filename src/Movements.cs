@@ -27,8 +27,6 @@ public partial class Movements : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        float time = Time.deltaTime;
-
         if (Input.GetKeyDown(KeyCode.Space) && canJump())
         {
             rb.AddForce(Vector3.up * jumpForce, ForceMode.Impulse);
@@ -53,7 +51,7 @@ public partial class Movements : MonoBehaviour
         }
 
         // Forward motion is set directly, not by physics, so speed is units per second.
-        player.position = new Vector3(player.position.x + speed * time, player.position.y, player.position.z);
+        player.position = new Vector3(player.position.x + speed * Time.deltaTime, player.position.y, player.position.z);
         cam.position = new Vector3(player.position.x, cam.position.y, cam.position.z);
 
         // The identity quaternion is assigned each frame to cancel rotation from collisions.
