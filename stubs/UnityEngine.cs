@@ -54,11 +54,10 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity;
-        public float mass = 1f;
 
         public void AddForce(Vector3 force, ForceMode mode)
         {
-            float scale = mode == ForceMode.Impulse ? 1f / mass : Time.deltaTime;
+            float scale = mode == ForceMode.Impulse ? 1f : Time.deltaTime;
             velocity = new Vector3(velocity.x + force.x * scale, velocity.y + force.y * scale, velocity.z + force.z * scale);
         }
     }
